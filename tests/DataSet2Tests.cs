@@ -29,7 +29,6 @@ namespace 个人图书管理
             }
         }
 
-        // Job 1
         [Fact]
         public void CreateHoldsTypedBooksheftTable()
         {
@@ -54,7 +53,6 @@ namespace 个人图书管理
             Assert.Null(ds.booksheft);
         }
 
-        // Job 2
         [Fact]
         public void AddNumbersShelvesFromZero()
         {
@@ -67,7 +65,6 @@ namespace 个人图书管理
             AssertShelves(ds, "文学", "历史", "科技");
         }
 
-        // Job 3
         [Fact]
         public void FindByNumberReturnsShelfOrNull()
         {
@@ -76,7 +73,6 @@ namespace 个人图书管理
             Assert.Null(ds.booksheft.FindBy编号(7));
         }
 
-        // Job 4
         [Fact]
         public void ListsShelvesByIndexAndForeach()
         {
@@ -91,7 +87,6 @@ namespace 个人图书管理
             Assert.Equal("历史", ds.booksheft[1].SheftName);
         }
 
-        // Job 5
         [Fact]
         public void EditChangesNameAndNumber()
         {
@@ -122,7 +117,6 @@ namespace 个人图书管理
             Assert.Equal(1, ds.booksheft[1].编号);
         }
 
-        // Job 6
         [Fact]
         public void RemoveTakesShelfOut()
         {
@@ -133,7 +127,6 @@ namespace 个人图书管理
             Assert.Equal("历史", ds.booksheft[0].SheftName);
         }
 
-        // Job 7
         [Fact]
         public void TypedEventsSeeRowAndAction()
         {
@@ -148,7 +141,6 @@ namespace 个人图书管理
             Assert.Equal(new[] { "Changing Add 文学", "Changed Add 文学", "Deleting Delete 0", "Deleted Delete Detached" }, seen);
         }
 
-        // Job 8
         [Fact]
         public void ClonesAreEmptyTypedCopies()
         {
@@ -165,7 +157,6 @@ namespace 个人图书管理
             Assert.Same(row, table.FindBy编号(row.编号));
         }
 
-        // Job 9
         [Fact]
         public void BinaryRoundTripKeepsTypedShelves()
         {
@@ -178,7 +169,6 @@ namespace 个人图书管理
             Assert.Equal(2, back.booksheft.AddbooksheftRow("科技").编号);
         }
 
-        // Job 10
         [Fact]
         public void XmlRoundTripKeepsTypedShelves()
         {
