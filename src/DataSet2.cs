@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Schema;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace 个人图书管理
 {
@@ -247,11 +246,11 @@ namespace 个人图书管理
                     base.CaseSensitive = table.CaseSensitive;
                 }
                 // Locales are compared by their names as strings, case-sensitively.
-                if (Operators.CompareString(table.Locale.ToString(), table.DataSet.Locale.ToString(), false) != 0)
+                if (table.Locale.ToString() != table.DataSet.Locale.ToString())
                 {
                     base.Locale = table.Locale;
                 }
-                if (Operators.CompareString(table.Namespace, table.DataSet.Namespace, false) != 0)
+                if (table.Namespace != table.DataSet.Namespace)
                 {
                     base.Namespace = table.Namespace;
                 }
@@ -448,10 +447,10 @@ namespace 个人图书管理
                     string fromObject;
                     try
                     {
-                        // A DBNull value makes the conversion throw InvalidCastException. It is
+                        // A DBNull value makes the cast throw InvalidCastException. It is
                         // rethrown as StrongTypingException, so callers should check
                         // IsSheftNameNull first.
-                        fromObject = Conversions.ToString(this[this.tablebooksheft.SheftNameColumn]);
+                        fromObject = (string)this[this.tablebooksheft.SheftNameColumn];
                     }
                     catch (InvalidCastException exception)
                     {
@@ -469,7 +468,7 @@ namespace 个人图书管理
             {
                 get
                 {
-                    return Conversions.ToInteger(this[this.tablebooksheft.编号Column]);
+                    return (int)this[this.tablebooksheft.编号Column];
                 }
                 set
                 {
