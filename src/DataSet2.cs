@@ -444,19 +444,17 @@ namespace 个人图书管理
             {
                 get
                 {
-                    string fromObject;
                     try
                     {
                         // A DBNull value makes the cast throw InvalidCastException. It is
                         // rethrown as StrongTypingException, so callers should check
                         // IsSheftNameNull first.
-                        fromObject = (string)this[this.tablebooksheft.SheftNameColumn];
+                        return (string)this[this.tablebooksheft.SheftNameColumn];
                     }
                     catch (InvalidCastException exception)
                     {
                         throw new StrongTypingException("无法获取值，因为它是 DBNull。", exception);
                     }
-                    return fromObject;
                 }
                 set
                 {
