@@ -38,11 +38,11 @@ namespace 个人图书管理
         /// </summary>
         protected DataSet2(SerializationInfo info, StreamingContext context)
         {
-            string objVal = (string)info.GetValue("XmlSchema", typeof(string));
-            if (objVal != null)
+            string schemaXml = (string)info.GetValue("XmlSchema", typeof(string));
+            if (schemaXml != null)
             {
                 DataSet dataSet = new DataSet();
-                XmlTextReader schemaReader = new XmlTextReader(new StringReader(objVal));
+                XmlTextReader schemaReader = new XmlTextReader(new StringReader(schemaXml));
                 schemaReader.DtdProcessing = DtdProcessing.Prohibit;
                 dataSet.ReadXmlSchema(schemaReader);
                 if (dataSet.Tables["booksheft"] != null)
