@@ -144,7 +144,7 @@ namespace 个人图书管理
         {
             // This becomes null if the table is no longer present, for example after a removal
             // that goes through SchemaChanged. The null check below handles that case.
-            this.tablebooksheft = ((booksheftDataTable)base.Tables["booksheft"]);
+            this.tablebooksheft = (booksheftDataTable)base.Tables["booksheft"];
             if (this.tablebooksheft != null)
             {
                 this.tablebooksheft.InitVars();
@@ -385,7 +385,7 @@ namespace 个人图书管理
                 // The base handlers run first, so the untyped RowChanged subscribers see the
                 // change before the typed ones do.
                 base.OnRowChanged(e);
-                if ((this.booksheftRowChangedEvent != null))
+                if (this.booksheftRowChangedEvent != null)
                 {
                     // The handler is read once for the null check and again for the call. A
                     // handler removed between the two reads could leave it null.
@@ -396,7 +396,7 @@ namespace 个人图书管理
             protected override void OnRowChanging(DataRowChangeEventArgs e)
             {
                 base.OnRowChanging(e);
-                if ((this.booksheftRowChangingEvent != null))
+                if (this.booksheftRowChangingEvent != null)
                 {
                     this.booksheftRowChangingEvent(this, new booksheftRowChangeEvent((booksheftRow)e.Row, e.Action));
                 }
@@ -405,7 +405,7 @@ namespace 个人图书管理
             protected override void OnRowDeleted(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleted(e);
-                if ((this.booksheftRowDeletedEvent != null))
+                if (this.booksheftRowDeletedEvent != null)
                 {
                     this.booksheftRowDeletedEvent(this, new booksheftRowChangeEvent((booksheftRow)e.Row, e.Action));
                 }
@@ -414,7 +414,7 @@ namespace 个人图书管理
             protected override void OnRowDeleting(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleting(e);
-                if ((this.booksheftRowDeletingEvent != null))
+                if (this.booksheftRowDeletingEvent != null)
                 {
                     this.booksheftRowDeletingEvent(this, new booksheftRowChangeEvent((booksheftRow)e.Row, e.Action));
                 }
