@@ -481,8 +481,7 @@ namespace 个人图书管理
 
             public void SetSheftNameNull()
             {
-                // This is the only way to clear the name. Assigning null to SheftName stores null,
-                // not DBNull.
+                // Assigning null to SheftName stores DBNull as well.
                 this[this.tablebooksheft.SheftNameColumn] = Convert.DBNull;
             }
         }
